@@ -23,10 +23,7 @@ namespace Launcher.Services.ActivityViewModel
         public string Account { get; }
         public DateTime StartTime { get; }
         public string Status { get; set; }
-        /// <summary>
-        /// Get-only, so it keeps the start time for the object's whole life.
-        /// </summary>
-        public DateTime LastUpdateTime { get; }
+        public DateTime LastUpdateTime { get; set; }
         public bool Finished { get; set; }
     }
 }
